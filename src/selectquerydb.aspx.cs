@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Data;
 using MySql.Data.MySqlClient;
 using POSMySQL;
-using POSMySQL.POSControl;
 using System.Text;
 using System.IO;
 using System.Configuration;
