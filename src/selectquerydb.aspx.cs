@@ -33,6 +33,12 @@ public partial class SelectQueryDB : System.Web.UI.Page
             script = "alert('กรุณาใส่ข้อมูล');";
             return;
         }
+        if (!ckQueryString(txtQueIn.Text))
+        {
+            scshow = "UnshowGrid();";
+            script = "alert('ไม่อนุญาตให้ใช้คำสั่งนี้');";
+            return;
+        }
 
         try
         {
