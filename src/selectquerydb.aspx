@@ -14,7 +14,7 @@
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:Label ID="lbHeader" runat="server" Text="คำสั่ง SQL" />
         <div id="HeadderPage" runat="server">
-            <asp:UpdatePanel ID="updateText" runat="server">
+            <asp:UpdatePanel ID="updateText" runat="server" RenderMode="Inline">
                 <ContentTemplate>
                     <asp:TextBox ID="txtQueIn" runat="server" TextMode="MultiLine" Rows="8" Columns="80" />
                 </ContentTemplate>
