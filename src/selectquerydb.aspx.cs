@@ -52,7 +52,7 @@ public partial class SelectQueryDB : System.Web.UI.Page
         catch (Exception ex)
         {
             scshow = "UnshowGrid();";
-            script = "alert('" + ex.Message.Replace("'", "") + "');";
+            script = "alert('" + HttpUtility.JavaScriptStringEncode(ex.Message.Replace("'", "")) + "');";
         }
     }
     private bool ckQueryString(String strQue)
