@@ -67,9 +67,9 @@ public partial class SelectQueryDB : System.Web.UI.Page
         strQue = strQue.Replace("\r\n", " ");
         for (int i = 0; i < strCkQue.Length; i++) 
         {
-            for (int n = 0; n < strQue.Split(" ".ToCharArray()).Length; n++)
+            for (int n = 0; n < strQue.Split(" \t\r\n".ToCharArray()).Length; n++)
             {
-                strQueryString = strQue.Split(" ".ToCharArray())[n].ToUpper();
+                strQueryString = strQue.Split(" \t\r\n".ToCharArray())[n].ToUpper();
 
                 if (strCkQue[i].Equals(strQueryString))
                 {
